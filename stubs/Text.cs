@@ -1,0 +1,7 @@
+// Stand-in for Unity's UI text.
+namespace UnityEngine.UI;
+
+public class Text : MonoBehaviour
+{
+    public string text;
+}
