@@ -50,7 +50,7 @@ void Build()
     {
         var player = new GameObject().AddComponent<PlayerMovement>();
         player.player = n;
-        player.rotationSpeed = 10;
+        player.rotationSpeed = 100;
         player.signal = signal;
         player.bulletSpawn = player.transform;
         player.transform.position = new Vector3(n * 10 - 15, 0, 0);

@@ -31,7 +31,7 @@ public class PlayerMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        input = new Vector3(0f, (Input.GetAxis(horizControl) * rotationSpeed), 0f);
+        input = new Vector3(0f, (Input.GetAxis(horizControl) * rotationSpeed * Time.deltaTime), 0f);
         transform.Rotate(input);
         myTime = myTime + Time.deltaTime;
 

@@ -68,7 +68,7 @@ public class GameTests
         Engine.scene.Remove(prefab);
         var player = new GameObject().AddComponent<PlayerMovement>();
         player.player = 1;
-        player.rotationSpeed = 90;
+        player.rotationSpeed = 360;
         player.bulletSpawn = player.transform;
         player.signal = prefab;
         Input.axes["P1Horizontal"] = 1;
