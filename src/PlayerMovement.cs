@@ -40,7 +40,7 @@ public class PlayerMovement : MonoBehaviour
         if (Input.GetButton(control + "0") && myTime > nextFire)
         {
             nextFire = myTime + fireRate;
-            newSignal = (GameObject)Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
+            newSignal = Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
             newSignal.GetComponent<SignalMovement>().rotation = 0;
             // This leaves nextFire equal to fireRate, so with 0.5 the next shot needs over 0.5 s.
             nextFire = nextFire - myTime;
@@ -50,7 +50,7 @@ public class PlayerMovement : MonoBehaviour
         if (Input.GetButton(control + "90") && myTime > nextFire)
         {
             nextFire = myTime + fireRate;
-            newSignal = (GameObject)Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
+            newSignal = Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
             newSignal.GetComponent<SignalMovement>().rotation = 90;
             nextFire = nextFire - myTime;
             myTime = 0.0F;
@@ -59,7 +59,7 @@ public class PlayerMovement : MonoBehaviour
         if (Input.GetButton(control + "180") && myTime > nextFire)
         {
             nextFire = myTime + fireRate;
-            newSignal = (GameObject)Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
+            newSignal = Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
             newSignal.GetComponent<SignalMovement>().rotation = 180;
             nextFire = nextFire - myTime;
             myTime = 0.0F;
@@ -68,7 +68,7 @@ public class PlayerMovement : MonoBehaviour
         if (Input.GetButton(control + "270") && myTime > nextFire)
         {
             nextFire = myTime + fireRate;
-            newSignal = (GameObject)Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
+            newSignal = Instantiate(signal, bulletSpawn.position, bulletSpawn.rotation);
             newSignal.GetComponent<SignalMovement>().rotation = 270;
             nextFire = nextFire - myTime;
             myTime = 0.0F;

@@ -10,16 +10,17 @@ namespace UnityEngine;
 public class Object
 {
     // Copies the GameObject, its components and their fields into the scene.
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
-        var copy = new GameObject { tag = ((GameObject)original).tag, transform = { position = position, rotation = rotation } };
-        foreach (var component in ((GameObject)original).components)
+        var source = original as GameObject;
+        var copy = new GameObject { tag = source.tag, transform = { position = position, rotation = rotation } };
+        foreach (var component in source.components)
         {
             var clone = (MonoBehaviour)component.MemberwiseClone();
             clone.gameObject = copy;
             copy.components.Add(clone);
         }
-        return copy;
+        return copy as T;
     }
 
     public static void Destroy(Object obj) => Engine.scene.Remove((GameObject)obj);
